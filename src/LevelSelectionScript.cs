@@ -97,7 +97,7 @@ public	void CheckLevelIslocked ()
 		}
 		else
 		{
-			
+			LevelLockedMessage.SetActive(true);
 		}
 	}
 

@@ -23,7 +23,7 @@ public class Select : MonoBehaviour {
 	
 	void OnMouseUp() {
 
-		Application.LoadLevel (PlayerPrefs.GetInt ("selectedLevel"));
+		Application.LoadLevel (PlayerPrefs.GetInt ("level"));
 			
 	}
 

@@ -40,9 +40,9 @@ public class Timer : MonoBehaviour
 		isPaused = false;
 	}
 	void Update () {
-		// TimerPerlevel is indexed by build index minus 4, so gameplay scenes start at index 4.
+		// TimerPerlevel is indexed by build index minus 2, so gameplay scenes start at index 2.
 		// For example, a limit of 60 with 12.4 s elapsed shows 48.
-		temp = GameController.TimerPerlevel[Application.loadedLevel - 4] - Mathf.RoundToInt((float)seconds);
+		temp = GameController.TimerPerlevel[Application.loadedLevel - 2] - Mathf.RoundToInt((float)seconds);
 		TimerDispaly.GetComponent<Text>().text = temp.ToString();
 		PlayerPrefs.SetInt("Seconds", Mathf.RoundToInt((float)seconds));
 		if(Toggle() == true && GameController.IsGameOver == false)

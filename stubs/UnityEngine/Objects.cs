@@ -129,7 +129,7 @@ namespace UnityEngine {
 		}
 	}
 
-	// The player loop, at a fixed step: Start, Update, Invoke, coroutines, LateUpdate, then a pending load.
+	// The player loop, at a fixed step: Start, mouse events, Update, Invoke, coroutines, LateUpdate, then a pending load.
 	public static class PlayerLoop {
 		public static float step = 1f / 30;
 		public static Action<int> builder;
@@ -162,6 +162,7 @@ namespace UnityEngine {
 
 		public static void Frame() {
 			RaycastHit hit;
+			foreach (MonoBehaviour b in Live()) if (!b.started) { b.started = true; Run(b, "Start", null); }
 			if (Input.GetMouseButtonDown(0) && Camera.main != null && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit)) {
 				pressed = hit.collider.gameObject;
 				Mouse(pressed, "OnMouseDown");
@@ -170,7 +171,6 @@ namespace UnityEngine {
 				Mouse(pressed, "OnMouseUp");
 				pressed = null;
 			}
-			foreach (MonoBehaviour b in Live()) if (!b.started) { b.started = true; Run(b, "Start", null); }
 			foreach (MonoBehaviour b in Live()) if (b.started) Run(b, "Update", null);
 			foreach (var i in invokes.Where(i => i.Item3 <= Time.timeSinceLevelLoad).ToList()) {
 				invokes.Remove(i);
