@@ -12,6 +12,7 @@ public static class Game {
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
 		Host.Start(platform, scene);
+		Play("wait 0");
 	}
 
 	public static void Play (params string[] commands) {
@@ -29,6 +30,18 @@ public static class Game {
 			Console.SetOut(console);
 		}
 		return screen.ToString();
+	}
+
+	// The finger put down on name and kept there.
+	public static void Press (string name) {
+		Input.mousePosition = GameObject.Find(name).transform.position;
+		Input.pointerDown = true;
+		Play("wait 0.5");
+	}
+
+	public static void Release () {
+		Input.pointerDown = false;
+		Play("wait 0");
 	}
 
 	public static bool Shown (string name) {

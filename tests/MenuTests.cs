@@ -12,3 +12,23 @@ public class MenuTests {
 		Assert.Equal(1, Application.loadedLevel);
 	}
 }
+
+public class MainMenuTests {
+
+	[Fact]
+	public void TheMenuButtonsOpenTheirPagesTheExitDialogAndTheFirstLevel () {
+		Game.Boot(1);
+		Assert.Contains("ad: show banner", Game.Screen("load 1", "wait 0"));
+		string pages = Game.Screen("click More", "click Rate");
+		Assert.Contains("open https://play.google.com/store/apps/developer?id=Example+Studio", pages);
+		Assert.Contains("open market://details?id=com.example.animaltransport", pages);
+		Game.Play("click Exit");
+		Assert.True(Game.Shown("exitDailog"));
+		Game.Play("click no");
+		Assert.False(Game.Shown("exitDailog"));
+		Game.Play("click Exit");
+		Assert.Contains("quit", Game.Screen("click yes"));
+		Game.Play("click Play");
+		Assert.Equal(2, Application.loadedLevel);
+	}
+}
