@@ -143,7 +143,7 @@ namespace UnityEngine {
 		Sprite shown;
 		public Sprite sprite {
 			get { return shown; }
-			set { if (shown != value) PlayerLoop.Show(name + " sprite " + (value == null ? "none" : value.name)); shown = value; }
+			set { shown = PlayerLoop.ShowSprite(name, shown, value); }
 		}
 	}
 
@@ -222,7 +222,7 @@ namespace UnityEngine.UI {
 		Sprite shown;
 		public Sprite sprite {
 			get { return shown; }
-			set { if (shown != value) PlayerLoop.Show(name + " sprite " + (value == null ? "none" : value.name)); shown = value; }
+			set { shown = PlayerLoop.ShowSprite(name, shown, value); }
 		}
 	}
 }

@@ -143,6 +143,11 @@ namespace UnityEngine {
 			if (!building) Console.WriteLine(line);
 		}
 
+		internal static Sprite ShowSprite(string name, Sprite shown, Sprite value) {
+			if (shown != value) Show(name + " sprite " + (value == null ? "none" : value.name));
+			return value;
+		}
+
 		static List<MonoBehaviour> Live() {
 			return GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
 		}
