@@ -356,8 +356,14 @@ public class CarController : MonoBehaviour
 			GetCollider (1).brakeTorque = brake;
 			GetCollider (2).brakeTorque = brake;
 			GetCollider (3).brakeTorque = brake;
+			GetCollider (4).brakeTorque = brake;
+			GetCollider (5).brakeTorque = brake;
+			GetCollider (0).motorTorque = 0;
+			GetCollider (1).motorTorque = 0;
 			GetCollider (2).motorTorque = 0;
 			GetCollider (3).motorTorque = 0;
+			GetCollider (4).motorTorque = 0;
+			GetCollider (5).motorTorque = 0;
 		} else {
 			GetCollider(0).brakeTorque =0;
 			GetCollider(1).brakeTorque =0;

@@ -15,6 +15,7 @@ public class ControlManager : MonoBehaviour {
 
 
 	public AudioClip winSound;
+	bool winPlayed = false;
 	// Use this for initialization
 	void Start () {
 
@@ -61,8 +62,9 @@ public class ControlManager : MonoBehaviour {
 
 
 
-		else if(Application.loadedLevel%2 != 0){
+		else if(Application.loadedLevel%2 != 0 && !winPlayed){
 						joystick.SetActive(false);
+						winPlayed = true;
 
 						audio.PlayOneShot (winSound);
 						
@@ -87,8 +89,11 @@ public class ControlManager : MonoBehaviour {
 						GameObject.Find ("Main Camera").GetComponent<SmoothFollow> ().SetTarget (GameObject.Find ("pivot").transform);
 						GameObject.Find ("Main Camera").GetComponent<SmoothFollow> ().height = 3f;
 						GameObject.Find ("Main Camera").GetComponent<SmoothFollow> ().distance = 13f;
-						audio.PlayOneShot (winSound);
-						Invoke ("parked", 15f);
+						if(!winPlayed){
+							winPlayed = true;
+							audio.PlayOneShot (winSound);
+							Invoke ("parked", 15f);
+						}
 
 
 

@@ -35,6 +35,7 @@ public class Timer : MonoBehaviour
 		reset();
  
 		startTime = 0.0;
+		seconds = 0.0;
 		start = Time.timeSinceLevelLoad;
 		isStarted = true;
 		isPaused = false;

@@ -10,6 +10,7 @@ public static class Game {
 
 	public static void Boot (int scene, RuntimePlatform platform = RuntimePlatform.Android) {
 		PlayerPrefs.DeleteAll();
+		Input.pointerDown = false;
 		Time.timeScale = 1;
 		Host.Start(platform, scene);
 		Play("wait 0");

@@ -27,13 +27,14 @@ public class LevelTests {
 	[Fact]
 	public void OnAnOddLevelTheAnimalsWalkOffAndTheWinFollows () {
 		Game.Boot(3);
-		Game.Play("hold joystick 6 0 60");
+		string heard = Game.Screen("hold joystick 6 0 60");
 		Assert.Null(Parent("animal1"));
 		Assert.Null(Parent("animal2"));
 		Assert.Equal(-14, GameObject.Find("animal2").transform.position.z, 0);
 		Assert.False(Game.Shown("GameOverDialoge"));
-		Game.Play("wait 2");
+		heard += Game.Screen("wait 2");
 		Assert.True(Game.Shown("GameOverDialoge"));
+		Assert.Equal(2, heard.Split("sound completed").Length);
 	}
 
 	[Theory]
@@ -52,9 +53,12 @@ public class LevelTests {
 		Game.Play("click gear");
 		Game.Press("Gas");
 		Assert.Equal(-18, Part<WheelCollider>("wheel2").motorTorque);
+		Input.mousePosition = new Vector3(400, 300, 0);
 		Game.Release();
 		Game.Press("Break");
 		Assert.Equal(0.12f, Part<WheelCollider>("wheel3").brakeTorque);
+		Assert.Equal(0.12f, Part<WheelCollider>("wheel5").brakeTorque);
+		Assert.Equal(0, Part<WheelCollider>("wheel0").motorTorque);
 		Game.Release();
 		Part<CarController>("Truck_front").steer = 20;
 		Game.Play("wait 0");
@@ -65,7 +69,8 @@ public class LevelTests {
 	[Fact]
 	public void ParkingWinsScoresAndUnlocksTheNextLevel () {
 		Game.Boot(2);
-		Game.Play("wait 2", "enter back_body parking", "wait 14.9");
+		string heard = Game.Screen("wait 2", "enter back_body parking", "wait 14.9");
+		Assert.Equal(2, heard.Split("sound completed").Length);
 		Assert.False(Game.Shown("controls"));
 		Assert.False(Game.Shown("GameOverDialoge"));
 		Game.Play("wait 0.2");

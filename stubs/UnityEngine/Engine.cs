@@ -155,7 +155,7 @@ namespace UnityEngine {
 		public float volume = 1, pitch = 1;
 		public void PlayDelayed(float delay) { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) {}
+		public void PlayOneShot(AudioClip clip) { PlayerLoop.Show("sound " + (clip == null ? "none" : clip.name)); }
 	}
 
 	public class AudioListener : Behaviour {}
