@@ -113,7 +113,7 @@ public class CarController : MonoBehaviour
 		divider = 270f/PlayerPrefs.GetInt("steer",10);
 		
 		//Four Wheel Drive Collider
-		isFourWheelDrive  = PlayerPrefs.GetInt ("fourwheeldrive") == 1 ? true : false;
+		isFourWheelDrive  = PlayerPrefs.GetInt ("fourwheeldrive") == 1;
 
 		//Audio Initialization
 		sound_carIdle =  (AudioClip)Resources.Load("Sounds/Car Idle",typeof(AudioClip));

@@ -20,7 +20,7 @@ public class ControlManager : MonoBehaviour {
 	void Start () {
 
 		this.transform.gameObject.AddComponent<AudioSource> ();
-		winSound = (AudioClip)Resources.Load<AudioClip>("Sounds/completed");
+		winSound = Resources.Load<AudioClip>("Sounds/completed");
 
 
 		gameplaySound = GameObject.Find ("gameplay");
@@ -107,7 +107,7 @@ public class ControlManager : MonoBehaviour {
 
 
 
-		if(other.collider.tag == "Finish"){
+		if(other.tag == "Finish"){
 					
 			reached = true;
 			GameObject.Find("back_body").GetComponent<Rigidbody>().isKinematic = true;

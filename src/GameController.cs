@@ -38,10 +38,10 @@ public class GameController : MonoBehaviour {
 			AdsTest.playLeadboltAudioAD();
 		}
 
-		failed = (AudioClip)Resources.Load<AudioClip>("Sounds/Failure-WahWah");
+		failed = Resources.Load<AudioClip>("Sounds/Failure-WahWah");
 		gameplaySound = GameObject.Find ("gameplay");
 		gameplaySound.GetComponent <AudioSource> ().enabled = true;
-		crashed  = (Sprite)Resources.Load<Sprite>("Dialogs/car-crashed");
+		crashed  = Resources.Load<Sprite>("Dialogs/car-crashed");
 		cars = GameObject.FindGameObjectsWithTag("car");
 		selectedCar = PlayerPrefs.GetString("CarName");
 

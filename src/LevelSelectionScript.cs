@@ -55,8 +55,8 @@ public class LevelSelectionScript : MonoBehaviour {
 			if(hit.collider.gameObject == Left)
 				{
 					audio.PlayOneShot(touch);
-					Right.gameObject.SetActive(true);
-					Left.gameObject.SetActive(false);
+					Right.SetActive(true);
+					Left.SetActive(false);
 					Screen2.SetActive(false);
 					Screen1.SetActive(true);
 				}
@@ -66,7 +66,7 @@ public class LevelSelectionScript : MonoBehaviour {
 				{
 					audio.PlayOneShot(touch);
 					Right.SetActive(false);
-					Left.gameObject.SetActive(true);
+					Left.SetActive(true);
 					Screen1.SetActive(false);
 					Screen2.SetActive(true);
 				}

@@ -17,7 +17,7 @@ public class LoadAnimal : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		parentBody = GameObject.Find("back_body") as GameObject;
+		parentBody = GameObject.Find("back_body");
 		target.SetActive(true);
 		arrow.SetActive(true);
 		charactercontroller = GetComponent<CharacterController>();

@@ -7,7 +7,7 @@ public class Select : MonoBehaviour {
 		this.transform.gameObject.AddComponent<AudioSource> ();
 		this.transform.gameObject.AddComponent<AudioListener> ();
 
-		clickSound = (AudioClip)Resources.Load<AudioClip>("Sounds/click");
+		clickSound = Resources.Load<AudioClip>("Sounds/click");
 
 
 	}

@@ -8,7 +8,7 @@ public class SelectLevel : MonoBehaviour {
 	void Start () {
 		this.transform.gameObject.AddComponent<AudioSource> ();
 		this.transform.gameObject.AddComponent<AudioListener> ();
-		clickSound =  (AudioClip)Resources.Load<AudioClip>("Sounds/click");
+		clickSound =  Resources.Load<AudioClip>("Sounds/click");
 	}
 	
 	// Update is called once per frame

@@ -31,7 +31,7 @@ public class Timer : MonoBehaviour
  
 	public void Start()
 	{
-		TimerDispaly = GameObject.Find ("TimerText") as GameObject;
+		TimerDispaly = GameObject.Find ("TimerText");
 		reset();
  
 		startTime = 0.0;
