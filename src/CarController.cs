@@ -348,7 +348,7 @@ public class CarController : MonoBehaviour
 		}else if(apply_brakes)
 			brake=GetComponent<Rigidbody>().mass * 0.12f;
 		
-			power=power*enginePower*1;
+			power=power*enginePower;
 			GetCollider (0).steerAngle= steer;
 			GetCollider (1).steerAngle= steer;
 		if (brake > 0) {

@@ -33,13 +33,13 @@ public class LoadAnimal : MonoBehaviour {
 				if (joystick.position.y > 0.3f) {
 					// Walks at 1.5 units per second, scaled by frame time. Stick y above 0.3 goes
 					// forward and below -0.3 goes backward.
-					pos = (transform.forward * 1.0f * 1.5f) * Time.deltaTime;
+					pos = (transform.forward * 1.5f) * Time.deltaTime;
 					animation.wrapMode = WrapMode.Loop;
 					animation.Play ("walk");
 				}
 				
 				if (joystick.position.y < -0.3F) {
-					pos = -(transform.forward * 1.0f * 1.5f) * Time.deltaTime;
+					pos = -(transform.forward * 1.5f) * Time.deltaTime;
 					animation.wrapMode = WrapMode.Loop;
 					animation.Play ("walk");
 				}
