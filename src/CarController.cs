@@ -52,7 +52,7 @@ public class CarController : MonoBehaviour
 	string previousCollider = string.Empty;
 	public Camera backcamera;
 	
-	int platform;
+	RuntimePlatform platform;
 	public int i;
 	public GameObject backlights;
 	RaycastHit hit;
@@ -93,7 +93,7 @@ public class CarController : MonoBehaviour
 		isForwardGear = true;
 		apply_gas = false;
 		apply_brakes =false;
-		platform = (int)Application.platform;
+		platform = Application.platform;
 		carscript = (CarController)transform.GetComponent("CarController");
 		flag =false;
 		isGameStart = false;
@@ -154,7 +154,7 @@ public class CarController : MonoBehaviour
 		int i1=0,touchcount = Input.touchCount;
 		if(touchcount == 0)
 		{
-			if(platform == 11 || platform == 8)
+			if(platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer)
 			{
 				power = 0;
 				brake = 0;
@@ -165,7 +165,7 @@ public class CarController : MonoBehaviour
 
 		
 		touchDown = false;
-		if(platform == 0 || platform == 7)
+		if(platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor)
 		{
 			ray = hcamera.ScreenPointToRay(Input.mousePosition);
 			
