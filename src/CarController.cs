@@ -131,8 +131,8 @@ public class CarController : MonoBehaviour
 
 
 	}
-	public void isGameStarted(bool str){
-		isGameStart = str;
+	public void isGameStarted(bool val){
+		isGameStart = val;
 	}
 
 

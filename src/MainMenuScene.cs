@@ -52,7 +52,7 @@ public class MainMenuScene : MonoBehaviour {
 						AdmobAd.Instance().ShowInterstitialAd();
 						AdmobAd.Instance().LoadInterstitialAd(false);
 					}
-					confomExit();
+					confirmExit();
 				}
 				
 				if (hit.collider.gameObject == More) {
@@ -97,7 +97,7 @@ public class MainMenuScene : MonoBehaviour {
 		Application.OpenURL ("https://play.google.com/store/apps/developer?id=Example+Studio");
 	}
 	
-	void confomExit() {
+	void confirmExit() {
 		exitDailog.SetActive(true);
 	}
 }

@@ -17,8 +17,8 @@ public class Timer : MonoBehaviour
 	private bool isStarted = false;
 	private bool isPaused = false;
 	private float timeDelay;
-	private GameObject TimerDispaly;
-	private float temp;
+	private GameObject TimerDisplay;
+	private float timeLeft;
  
 	public void reset() {
 		isStarted = false;
@@ -31,7 +31,7 @@ public class Timer : MonoBehaviour
  
 	public void Start()
 	{
-		TimerDispaly = GameObject.Find ("TimerText");
+		TimerDisplay = GameObject.Find ("TimerText");
 		reset();
  
 		startTime = 0.0;
@@ -43,8 +43,8 @@ public class Timer : MonoBehaviour
 	void Update () {
 		// TimerPerlevel is indexed by build index minus 2, so gameplay scenes start at index 2.
 		// For example, a limit of 60 with 12.4 s elapsed shows 48.
-		temp = GameController.TimerPerlevel[Application.loadedLevel - 2] - Mathf.RoundToInt((float)seconds);
-		TimerDispaly.GetComponent<Text>().text = temp.ToString();
+		timeLeft = GameController.TimerPerlevel[Application.loadedLevel - 2] - Mathf.RoundToInt((float)seconds);
+		TimerDisplay.GetComponent<Text>().text = timeLeft.ToString();
 		PlayerPrefs.SetInt("Seconds", Mathf.RoundToInt((float)seconds));
 		if(Toggle() == true && GameController.IsGameOver == false)
 		{

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Traffic : MonoBehaviour {
 
-	private NavMeshAgent nmg;
+	private NavMeshAgent agent;
 	public GameObject[] Targets;
 	private const float agentspeed = 8.0f;
 	public GameObject temp;
@@ -10,8 +10,8 @@ public class Traffic : MonoBehaviour {
 	private int counter;
 	// Use this for initialization
 	void Start () {
-		nmg = GetComponent<NavMeshAgent>();
-		nmg.speed = agentspeed;
+		agent = GetComponent<NavMeshAgent>();
+		agent.speed = agentspeed;
 		counter = 0;
 	}
 	
@@ -20,7 +20,7 @@ public class Traffic : MonoBehaviour {
 		// The destination is reapplied every frame. Within 2 units it advances, wrapping from the
 		// last waypoint to the first. Targets must be non-empty.
 		temp = Targets[counter];
-		nmg.SetDestination(temp.transform.position);
+		agent.SetDestination(temp.transform.position);
 		
 		if (Vector3.Distance(transform.position, temp.transform.position) < 2f) {
 			if( counter == Targets.Length -1 ) {
